@@ -6,8 +6,8 @@ using System.Collections;
 /// delay, whichever comes first.
 /// </summary>
 public class buttonManager : MonoBehaviour {
-	public buttonClick btnRetry;
-	public buttonClick btnBack2;
+	public backButtonScript btnRetry;
+	public backButtonScript btnBack2;
 	public GameObject guide;
 	private GameObject[] ball;
 	// Use this for initialization
