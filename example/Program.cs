@@ -9,7 +9,7 @@ using UnityEngine;
 /// </summary>
 public static class Program {
 	public static void Main () {
-		scenes.Register();
+		gameScenes.Register();
 		Application.LoadLevel(0);
 		Engine.Frame();
 		string line;

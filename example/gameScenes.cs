@@ -4,7 +4,7 @@ using UnityEngine;
 /// The game's scenes in build order, each built in code as its scene file would hold it: the
 /// objects, their components, and the public fields that the inspector sets.
 /// </summary>
-public static class scenes {
+public static class gameScenes {
 	public static void Register () {
 		Application.levels = new System.Collections.Generic.List<(string, System.Action)> {
 			("menu", menu), ("easy", level), ("normal", level), ("hard", level)
