@@ -11,6 +11,7 @@ public static class Program {
 	public static void Main () {
 		gameScenes.Register();
 		Application.LoadLevel(0);
+		Engine.Load();
 		Engine.Frame();
 		string line;
 		while (!Engine.quit && (line = Console.ReadLine()) != null && line.Trim() != "quit")
@@ -37,8 +38,9 @@ public static class Program {
 			Engine.Run(seconds);
 			break;
 		case "load":
-			// As the player runs, the load comes at the end of a frame.
+			// The scene opens, and its first frame runs its Starts.
 			Application.LoadLevel(arg);
+			Engine.Load();
 			Engine.Frame();
 			break;
 		case "show":

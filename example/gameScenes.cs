@@ -27,8 +27,16 @@ public static class gameScenes {
 		camera();
 		make("GPG", 0, 0).AddComponent<GPGScript>();
 		make("ads", 0, 0).AddComponent<AdBanner>();
-		var exit = make("exit", 0, -2).AddComponent<exitScript>();
-		make("start", 0, 0).AddComponent<startScript>().exitBtn = exit;
+		var manager = make("menu", 0, 0).AddComponent<menuManager>();
+		manager.btnExit = make("exit", 0, -2).AddComponent<exitScript>();
+		manager.btnStart = make("start", 0, 0).AddComponent<startScript>();
+		manager.btnStart.exitBtn = manager.btnExit;
+		manager.btnLevel = new[] {
+			make("easy", 0, 2).AddComponent<playButtonScript>(),
+			make("normal", 0, 0).AddComponent<playButtonScript>(),
+			make("hard", 0, -2).AddComponent<playButtonScript>()
+		};
+		manager.btnBack = make("back", 0, -4).AddComponent<backButtonScript>();
 	}
 
 	// easy, normal and hard share this layout; the level's name picks its keys and tiers.

@@ -211,4 +211,21 @@ public class gameTests : IDisposable {
 		Assert.False(find("start").active || find("exit").active);
 		Assert.True(Engine.quit);
 	}
+
+	[Fact]
+	public void theMenuOffersTheLevelsAfterStartAndItsButtonsAgainAfterBack () {
+		var buttons = new[] { "start", "exit", "easy", "normal", "hard", "back" };
+		Func<string> shown = () => string.Join(" ", Engine.objects.Where(o => o.active && buttons.Contains(o.name)).Select(o => o.name));
+		Program.Command("load menu");
+		Assert.Equal("exit start", shown());
+		foreach (var click in new[] { "start", "back", "start" }) {
+			Program.Command("click " + click);
+			Program.Command("wait 0.04");
+			Assert.Equal(click == "back" ? "exit start" : "easy normal hard back", shown());
+		}
+		Program.Command("click normal");
+		Engine.Frame();
+		Assert.Equal(2, Application.loadedLevel);
+		Assert.Equal("normal", Application.loadedLevelName);
+	}
 }

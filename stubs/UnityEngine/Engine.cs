@@ -113,7 +113,7 @@ namespace UnityEngine {
 		}
 
 		// Carries out a level load that was asked for: what DontDestroyOnLoad kept stays.
-		static void Load() {
+		public static void Load() {
 			int level = Application.next;
 			if (level < 0)
 				return;
