@@ -32,8 +32,7 @@ public class GPGScript : MonoBehaviour {
     string[] achievement = { "CgkIx9aiq6gJEAIQAQ", "CgkIx9aiq6gJEAIQAg", "CgkIx9aiq6gJEAIQAw", "CgkIx9aiq6gJEAIQBA", "CgkIx9aiq6gJEAIQBQ", "CgkIx9aiq6gJEAIQCQ", "CgkIx9aiq6gJEAIQCg", "CgkIx9aiq6gJEAIQCw", "CgkIx9aiq6gJEAIQDA", "CgkIx9aiq6gJEAIQDQ", "CgkIx9aiq6gJEAIQDg", "CgkIx9aiq6gJEAIQDw", "CgkIx9aiq6gJEAIQEA", "CgkIx9aiq6gJEAIQEQ", "CgkIx9aiq6gJEAIQEg", "CgkIx9aiq6gJEAIQEw", "CgkIx9aiq6gJEAIQFA", "CgkIx9aiq6gJEAIQFQ", "CgkIx9aiq6gJEAIQFg", "CgkIx9aiq6gJEAIQFw", "CgkIx9aiq6gJEAIQGA", "CgkIx9aiq6gJEAIQGQ" };
 
     void Start () {
-        // Read once here, so the tier checks in Update use these cached values. A missing key
-        // yields 0, which reaches no tier.
+        // A missing key yields 0, which reaches no tier.
         easy = PlayerPrefs.GetInt("highScoreEasy");
         normal = PlayerPrefs.GetInt("highScoreNormal");
         hard = PlayerPrefs.GetInt("highScoreHard");
@@ -47,15 +46,12 @@ public class GPGScript : MonoBehaviour {
         Social.localUser.Authenticate((bool success) => {
             if (success) {
                 Debug.Log("You've successfully logged in");
+                Social.ReportProgress(achievement[0], 100.0, (bool success) => {
+                });
             } else {
                 Debug.Log("Login failed for some reason");
             }
         });
-
-        if (Social.localUser.authenticated) {
-            Social.ReportProgress(achievement[0], 100.0, (bool success) => {
-            });
-        }
     }
 
     void Update() {
@@ -63,9 +59,9 @@ public class GPGScript : MonoBehaviour {
         // scene stops its reports.
         switch (Application.loadedLevelName) {
             case "easy":
+                easy = PlayerPrefs.GetInt("highScoreEasy");
                 if (Social.localUser.authenticated) {
-                    // Reads PlayerPrefs afresh each frame, unlike the cached value used for the
-                    // tier below.
+                    // Reads PlayerPrefs afresh each frame, as the tier below does.
                     Social.ReportScore(PlayerPrefs.GetInt("highScoreEasy"), leaderboard[0], (bool success) => {
                     });
                 }
@@ -109,6 +105,7 @@ public class GPGScript : MonoBehaviour {
                 }
                 break;
             case "normal":
+                normal = PlayerPrefs.GetInt("highScoreNormal");
                 if (Social.localUser.authenticated) {
                     Social.ReportScore(PlayerPrefs.GetInt("highScoreNormal"), leaderboard[1], (bool success) => {
                     });
@@ -152,6 +149,7 @@ public class GPGScript : MonoBehaviour {
                 }
                 break;
             case "hard":
+                hard = PlayerPrefs.GetInt("highScoreHard");
                 if (Social.localUser.authenticated) {
                     Social.ReportScore(PlayerPrefs.GetInt("highScoreHard"), leaderboard[2], (bool success) => {
                     });

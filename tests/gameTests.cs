@@ -157,6 +157,17 @@ public class gameTests : IDisposable {
 
 	[Fact]
 	public void playGamesSignsInAndGetsEachLevelsBestAndHighestTier () {
+		Program.Command("load menu");
+		Engine.Frame();
+		Assert.Contains("achievement CgkIx9aiq6gJEAIQAQ progress 100", output.ToString());
+		// A best raised in play reaches its tier at once.
+		var bola = play("easy");
+		for (int score = 1; score <= 10; score++)
+			point(bola, score);
+		Engine.Frame();
+		Assert.Contains("achievement CgkIx9aiq6gJEAIQAg progress", output.ToString());
+		output.GetStringBuilder().Clear();
+
 		PlayerPrefs.SetInt("highScoreEasy", 30);
 		PlayerPrefs.SetInt("highScoreNormal", 60);
 		PlayerPrefs.SetInt("highScoreHard", 120);
@@ -167,7 +178,6 @@ public class gameTests : IDisposable {
 		}
 		string said = output.ToString();
 		Assert.Contains("You've successfully logged in", said);
-		Assert.Contains("achievement CgkIx9aiq6gJEAIQAQ progress 100", said);
 		Assert.Contains("leaderboard CgkIx9aiq6gJEAIQBg score 30", said);
 		Assert.Contains("achievement CgkIx9aiq6gJEAIQAw progress", said);
 		Assert.DoesNotContain("achievement CgkIx9aiq6gJEAIQAg progress", said);

@@ -1,5 +1,5 @@
 // A plain stand-in for the Google Play Games plug-in, not the plug-in itself: a local player signs
-// in at once, and each report is kept here and printed when its value changes.
+// in on the next frame, and each report is kept here and printed when its value changes.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -20,8 +20,10 @@ namespace GooglePlayGames {
 		public bool authenticated { get; private set; }
 
 		public void Authenticate(Action<bool> callback) {
-			authenticated = true;
-			callback(true);
+			Engine.later += () => {
+				authenticated = true;
+				callback(true);
+			};
 		}
 
 		public void ReportScore(long score, string board, Action<bool> callback) { report("leaderboard " + board + " score", score, callback); }

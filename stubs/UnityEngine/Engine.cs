@@ -15,6 +15,8 @@ namespace UnityEngine {
 		static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
 		static bool tapAsked;
 		public static bool quit;
+		// What a service answers on the next frame, as a real one answers later.
+		internal static Action later;
 
 		internal class Routine {
 			public MonoBehaviour owner;
@@ -29,6 +31,7 @@ namespace UnityEngine {
 			touching.Clear();
 			Time.time = 0;
 			tapAsked = quit = false;
+			later = null;
 			Application.next = -1;
 			Social.Active = null;
 		}
@@ -54,6 +57,9 @@ namespace UnityEngine {
 		public static void Frame() {
 			Input.touchCount = tapAsked ? 1 : 0;
 			tapAsked = false;
+			var answers = later;
+			later = null;
+			answers?.Invoke();
 			foreach (var behaviour in behaviours.ToArray()) {
 				if (!behaviour.started && behaviour.enabled && behaviour.gameObject.active) {
 					behaviour.started = true;
