@@ -61,8 +61,8 @@ public class GPGScript : MonoBehaviour {
             case "easy":
                 easy = PlayerPrefs.GetInt("highScoreEasy");
                 if (Social.localUser.authenticated) {
-                    // Reads PlayerPrefs afresh each frame, as the tier below does.
-                    Social.ReportScore(PlayerPrefs.GetInt("highScoreEasy"), leaderboard[0], (bool success) => {
+                    // The best is read afresh each frame, for the score and the tier below.
+                    Social.ReportScore(easy, leaderboard[0], (bool success) => {
                     });
                 }
                 // The else-if chain reports only the highest tier passed. For example, 130 passes
@@ -107,7 +107,7 @@ public class GPGScript : MonoBehaviour {
             case "normal":
                 normal = PlayerPrefs.GetInt("highScoreNormal");
                 if (Social.localUser.authenticated) {
-                    Social.ReportScore(PlayerPrefs.GetInt("highScoreNormal"), leaderboard[1], (bool success) => {
+                    Social.ReportScore(normal, leaderboard[1], (bool success) => {
                     });
                 }
                 // Normal tiers start at 25 rather than 10, so a score of 20 unlocks nothing here.
@@ -151,7 +151,7 @@ public class GPGScript : MonoBehaviour {
             case "hard":
                 hard = PlayerPrefs.GetInt("highScoreHard");
                 if (Social.localUser.authenticated) {
-                    Social.ReportScore(PlayerPrefs.GetInt("highScoreHard"), leaderboard[2], (bool success) => {
+                    Social.ReportScore(hard, leaderboard[2], (bool success) => {
                     });
                 }
                 // Hard has no tier below 50. Its top tier needs 500, with tier steps of 50 up to
